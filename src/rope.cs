@@ -15,6 +15,6 @@ public class rope : MonoBehaviour
     }
     void GenerateRope()
     {
-        cherry.ConnectRopeEnd(link.GetComponent<Rigidbody2D>());
+        cherry.ConnectRopeEnd(link);
     }
 }
