@@ -18,7 +18,7 @@ public class openlevels : MonoBehaviour
     public Button level9;
     public Button level10;
     public Text level2text, level3text, level4text, level5text, level6text, level7text, level8text, level9text, level10text;
-    private int x,y;
+    private int savedopenlevel,homeopenlevel;
 
     // Start is called before the first frame update
     void Start()
@@ -34,22 +34,22 @@ public class openlevels : MonoBehaviour
         }
         else
         {
-            // x defaults to 1 when nothing is saved, so the saved or in-memory value always wins
-            // if it is larger.
-            x = 1;
-            y=home.openlevel;
+            // savedopenlevel defaults to 1 when nothing is saved, so the saved or in-memory value
+            // always wins if it is larger.
+            savedopenlevel = 1;
+            homeopenlevel=home.openlevel;
             if(PlayerPrefs.HasKey("openlevel"))
-            x = PlayerPrefs.GetInt("openlevel");
+            savedopenlevel = PlayerPrefs.GetInt("openlevel");
             // Keeps the larger of the saved and in-memory unlock levels and writes it back. For
             // example, saved 5 with in-memory 3 gives 5; saved 2 with in-memory 4 saves 4.
-            if(x>y)
+            if(savedopenlevel>homeopenlevel)
             {
-                PlayerPrefs.SetInt("openlevel", x);
-                home.openlevel = x;
+                PlayerPrefs.SetInt("openlevel", savedopenlevel);
+                home.openlevel = savedopenlevel;
             }
             else
             {
-                PlayerPrefs.SetInt("openlevel", y);
+                PlayerPrefs.SetInt("openlevel", homeopenlevel);
             }
 
         }
