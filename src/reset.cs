@@ -30,10 +30,10 @@ public class reset : MonoBehaviour
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
 
-    IEnumerator LoadLevel(int a)
+    IEnumerator LoadLevel(int sceneindex)
     {
         loadingscreen.SetActive(true);
-        AsyncOperation operation = SceneManager.LoadSceneAsync(a);
+        AsyncOperation operation = SceneManager.LoadSceneAsync(sceneindex);
         while(!operation.isDone)
         {
             // Async loading reports at most 0.9 until activation, so dividing by 0.9 maps it onto
@@ -48,75 +48,75 @@ public class reset : MonoBehaviour
     }
 
     /// <summary>
-    /// a is a build scene index. Scenes below 4 and scene 12 load without a check. Scenes 4 to 11,
-    /// 13 and 14 map to levels 1 to 10 and load only when openlevel exceeds the level before it.
+    /// Scenes below 4 and scene 12 of the build list load without a check. Scenes 4 to 11, 13 and
+    /// 14 map to levels 1 to 10 and load only when openlevel exceeds the level before it.
     /// </summary>
-    public void LoadLevelPlay(int a)
+    public void LoadLevelPlay(int sceneindex)
     {
         ol = home.openlevel;
         Debug.Log("Openlevel home" + home.openlevel);
         home.sc = 0;
         // home.level is set even when the load is refused, so a locked click still changes it.
-        if (a < 4 || a == 12)
-            StartCoroutine(LoadLevel(a));
-        else if (a ==  4)
+        if (sceneindex < 4 || sceneindex == 12)
+            StartCoroutine(LoadLevel(sceneindex));
+        else if (sceneindex ==  4)
         {
             home.level = 1;
-            StartCoroutine(LoadLevel(a));
+            StartCoroutine(LoadLevel(sceneindex));
         }
-        else if (a ==  5)
+        else if (sceneindex ==  5)
         {
             home.level = 2;
            if (home.openlevel>1)
-            StartCoroutine(LoadLevel(a));
+            StartCoroutine(LoadLevel(sceneindex));
         }
-        else if (a ==  6)
+        else if (sceneindex ==  6)
         {
             home.level = 3;
             if (home.openlevel > 2)
-                StartCoroutine(LoadLevel(a));
+                StartCoroutine(LoadLevel(sceneindex));
         }
-        else if (a ==  7)
+        else if (sceneindex ==  7)
         {
             home.level = 4;
             if (home.openlevel > 3)
-                StartCoroutine(LoadLevel(a));
+                StartCoroutine(LoadLevel(sceneindex));
         }
-        else if (a ==  8)
+        else if (sceneindex ==  8)
         {
             home.level = 5;
             if (home.openlevel > 4)
-                StartCoroutine(LoadLevel(a));
+                StartCoroutine(LoadLevel(sceneindex));
         }
-        else if (a ==  9)
+        else if (sceneindex ==  9)
         {
             home.level = 6;
             if (home.openlevel > 5)
-                StartCoroutine(LoadLevel(a));
+                StartCoroutine(LoadLevel(sceneindex));
         }
-        else if (a == 10)
+        else if (sceneindex == 10)
         {
             home.level = 7;
             if (home.openlevel > 6)
-                StartCoroutine(LoadLevel(a));
+                StartCoroutine(LoadLevel(sceneindex));
         }
-        else if (a == 11)
+        else if (sceneindex == 11)
         {
             home.level = 8;
             if (home.openlevel > 7)
-                StartCoroutine(LoadLevel(a));
+                StartCoroutine(LoadLevel(sceneindex));
         }
-        else if (a == 13)
+        else if (sceneindex == 13)
         {
             home.level = 9;
             if (home.openlevel > 8)
-                StartCoroutine(LoadLevel(a));
+                StartCoroutine(LoadLevel(sceneindex));
         }
-        else if (a == 14)
+        else if (sceneindex == 14)
         {
             home.level = 10;
             if (home.openlevel > 9)
-                StartCoroutine(LoadLevel(a));
+                StartCoroutine(LoadLevel(sceneindex));
         }
 
     }
